@@ -19,12 +19,20 @@ namespace Phone
             Console.Write(Device.Screen());
             for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
             {
-                if (line == "back" && !Device.Back())
-                {
-                    return;
-                }
                 Console.WriteLine();
-                Console.Write(line == "back" || Device.Tap(line) ? Device.Screen() : "No button " + line + " on this page.\n");
+                if (line == "back")
+                {
+                    if (!Device.Back())
+                    {
+                        return;
+                    }
+                }
+                else if (!Device.Tap(line))
+                {
+                    Console.WriteLine("No button " + line + " on this page.");
+                    continue;
+                }
+                Console.Write(Device.Screen());
             }
             Device.Close();
         }
