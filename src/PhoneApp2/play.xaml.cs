@@ -93,11 +93,8 @@ namespace PhoneApp2
             {
                 dice2.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("Images/dot.png", UriKind.Relative));
             }
-            // rnd1 refers to the same Random object as rnd. The second die takes the next value
-            // from the same sequence.
-            Random rnd1 = rnd;
             int nr1;
-            nr1 = rnd1.Next(1, 7);
+            nr1 = rnd.Next(1, 7);
             if (nr1 == 1)
             {
                 dice1.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("Images/L.png", UriKind.Relative));
@@ -146,9 +143,8 @@ namespace PhoneApp2
             {
                 dice2.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("Images/dot.png", UriKind.Relative));
             }
-            Random rnd1 = rnd;
             int nr1;
-            nr1 = rnd1.Next(1, 7);
+            nr1 = rnd.Next(1, 7);
             if (nr1 == 1)
             {
                 dice1.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("Images/L.png", UriKind.Relative));
@@ -167,7 +163,7 @@ namespace PhoneApp2
             }
             int nr2;
             // This is the third value drawn from the one generator in this handler.
-            nr2 = rnd1.Next(1, 7);
+            nr2 = rnd.Next(1, 7);
             if (nr2 == 1)
             {
                 dice3.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri("Images/L.png", UriKind.Relative));
